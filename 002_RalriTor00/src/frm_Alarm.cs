@@ -50,7 +50,7 @@ namespace RalriTor._0._0
         public int WM_SYSCOMMAND = 274;
         public int SC_MONITORPOWER = 61808;
        
-        frm_Main frm_Main = new frm_Main();
+        frm_Main frm_Main = (frm_Main)Application.OpenForms["frm_Main"];
         /// <summary>
         /// Static, so every instance of this form shares one count.
         /// </summary>
