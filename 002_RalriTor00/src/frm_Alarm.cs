@@ -55,6 +55,10 @@ namespace RalriTor._0._0
         /// Static, so every instance of this form shares one count.
         /// </summary>
         private static int CounterDown;
+        /// <summary>
+        /// The seconds value that label5 last showed; -1 before the first tick.
+        /// </summary>
+        private int LastSecond = -1;
         private void frm_Alarm_Load(object sender, EventArgs e)
         {
 
@@ -128,12 +132,15 @@ namespace RalriTor._0._0
         
 
         /// <summary>
-        /// The countdown runs off this event, not off the timer, so it steps once each time
-        /// label5's text actually changes to a new seconds value.
+        /// The countdown runs off this event, not off the timer: each time label5's text changes
+        /// to a new seconds value, it steps by the seconds passed since the last value, so a late
+        /// tick that skips a second still counts it.
         /// </summary>
         private void label5_TextChanged(object sender, EventArgs e)
         {
-                 CounterDown = (CounterDown = CounterDown - 1);
+                 int second = int.Parse(label5.Text);
+                 CounterDown = Math.Max(0, CounterDown - (LastSecond < 0 ? 1 : (second - LastSecond + 60) % 60));
+                 LastSecond = second;
 
 
 
